@@ -1,0 +1,14 @@
+using UnityEngine;
+using UnityEngine.UI;
+using DG.Tweening;
+
+public class animateMoreGames : MonoBehaviour {
+
+	// Use this for initialization
+	void Start () {
+
+		var UItween1 = GetComponent<RectTransform>();
+		// Slides once to anchored X 192 over 2.5 seconds, with snapping off.
+		UItween1.DOAnchorPosX (192, 2.5f, false);
+	}
+}
