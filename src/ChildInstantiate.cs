@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections;
-using UnityStandardAssets.Vehicles.Car;
 using UnityEngine.SceneManagement;
 
 public class ChildInstantiate : MonoBehaviour

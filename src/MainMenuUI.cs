@@ -100,7 +100,7 @@ public class MainMenuUI : MonoBehaviour {
 	public void btn_help_Back()
 	{
 		PlaySound ();
-		MainMenu.enabled = false;
+		MainMenu.enabled = true;
 		helpScreen.SetActive (false);
 	}
 
