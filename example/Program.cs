@@ -29,7 +29,8 @@ public static class Program
         Engine.AddScene("LoadingScene", Scenes.LoadingScene);
         Engine.AddScene("GamePlay", Scenes.GamePlay);
         SceneManager.LoadScene("MainMenu");
-        Engine.Run(Engine.FrameTime);
+        // One frame loads the scene, the next starts it.
+        Engine.Run(2 * Engine.FrameTime);
     }
 
     // Runs one command: click NAME, drag NAME VALUE, axis NAME VALUE, touch A B, wait SECONDS, look.

@@ -148,8 +148,8 @@ public static class Scenes
         water.AddComponent<Collider>();
         var parking = Node("Parking", level, false);
         parking.AddComponent<Collider>();
-        var stage1 = Node("Stage1", level, false);
-        var stage2 = Node("Stage2", level, false);
+        var stage1 = n >= 6 ? Node("Stage1", level, false) : null;
+        var stage2 = n >= 7 ? Node("Stage2", level, false) : null;
         var text1 = Label("CheckpointText", level, "Checkpoint passed", false).gameObject;
         var text2 = Label("Checkpoint2Text", level, "Checkpoint passed, the parking is open", false).gameObject;
         var more = Label("MorePoints", level, "Get more points first", false).gameObject;
