@@ -142,7 +142,7 @@ public static class Scenes
         crash.BibgBang.SetActive(false);
         crash.BibgBang.AddComponent<GameOver>();
         var camera = Node("Camera", level, false);
-        var still = Node("StillCamera", level, false);
+        var still = n == 4 ? null : Node("StillCamera", level, false);
         var water = Node("Water", level, false);
         water.tag = "Water";
         water.AddComponent<Collider>();
