@@ -154,7 +154,7 @@ public static class Scenes
         var text2 = Label("Checkpoint2Text", level, "Checkpoint passed, the parking is open", false).gameObject;
         var more = Label("MorePoints", level, "Get more points first", false).gameObject;
 
-        Component script = null, park = null;
+        Component park = null;
         switch (n)
         {
             case 1:
@@ -165,8 +165,8 @@ public static class Scenes
                 level1.abc = Node("ThrottleBar", level).AddComponent<Scrollbar>();
                 park = parking.AddComponent<Level_1.Parking>();
                 break;
-            case 2: script = level.AddComponent<Level_2.Level2>(); park = parking.AddComponent<Level_2.Parking>(); break;
-            case 3: script = level.AddComponent<Level_3.Level3>(); park = parking.AddComponent<Level_3.Parking>(); break;
+            case 2: level.AddComponent<Level_2.Level2>(); park = parking.AddComponent<Level_2.Parking>(); break;
+            case 3: level.AddComponent<Level_3.Level3>(); park = parking.AddComponent<Level_3.Parking>(); break;
             case 4:
                 level.AddComponent<Level_4.Level4>();
                 var yacht = parking.AddComponent<Level_4.Parking>();
@@ -188,7 +188,7 @@ public static class Scenes
                 break;
             case 7:
             case 8:
-                script = n == 7 ? level.AddComponent<Level_7.Level7>() : level.AddComponent<Level_8.Level8>();
+                Component script = n == 7 ? level.AddComponent<Level_7.Level7>() : level.AddComponent<Level_8.Level8>();
                 park = n == 7 ? parking.AddComponent<Level_7.Parking>() : parking.AddComponent<Level_8.Parking>();
                 Set(script, ("Checkpoint1", stage1), ("Checkpoint2", stage2), ("finishingPoint", parking));
                 var first = Checkpoint("Checkpoint1", level);
