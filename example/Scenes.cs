@@ -58,7 +58,6 @@ public static class Scenes
         }).ToArray();
 
         var signIn = Canvas("SignIn").gameObject.AddComponent<JALRITIA_LoginDayUI>();
-        signIn.IsTest = false;
         signIn.WaitSeconds = 1;
         signIn.SignBtn = Button("Sign", signIn);
         signIn.CloseBtn = Button("SignClose", signIn);

@@ -29,11 +29,12 @@ public class CheckingUI : MonoBehaviour
         // seconds.
         loading.fillAmount += 0.01f;
         // Exact equality works because Image clamps fillAmount to 0..1, so it settles at exactly 1
-        // once full.
+        // once full. Then the component turns itself off until Loading is called again.
         if (loading.fillAmount == 1)
         {
             load.SetActive(false);
             Levels.SetActive(true);
+            this.enabled = false;
         }
     }
    
@@ -41,6 +42,7 @@ public class CheckingUI : MonoBehaviour
     {
         start.SetActive(false);
         load.SetActive(true);
+        loading.fillAmount = 0;
         this.enabled = true;
     }
 

@@ -24,7 +24,7 @@ public class JALRITIA_LoginDayUI : MonoBehaviour
 
     [Header("测试开关")]
     [Tooltip("勾选之后会根据以下的两个参数设定签到的状态")]
-    public bool IsTest = true;
+    public bool IsTest = false;
 
     [Header("测试-日期")]
     [Tooltip("格式：MM/DD/YYYY")]

@@ -82,8 +82,6 @@ public class JALRITIA_Lottery : MonoBehaviour
             // choose is reset each pass, so the interval is worked out fresh from nowTime.
             int choose = 0;
 
-            nowTime += Time.deltaTime;
-
             //随机物品的图片
             ItemIma.sprite =  ItemSprite[UnityEngine.Random.Range(0, ItemSprite.Length)];
             //随机取出资源
@@ -100,9 +98,10 @@ public class JALRITIA_Lottery : MonoBehaviour
 
             //按当前频率进行刷新
             yield return new WaitForSeconds(showItem[choose]);
+            nowTime += showItem[choose];
         } while (nowTime < ChangeAllTime);
 
-        // Clearing isBegin lets Close work again.
+        // Clearing isBegin lets Close and a new draw work again.
         isBegin = false;
 
         //选择出来的随机数，上面有文本提示，并且领取的按钮被开启
@@ -118,8 +117,14 @@ public class JALRITIA_Lottery : MonoBehaviour
     /// </summary>
     private void BeginLotteryBtnClick()
     {
+        // A click while a draw flickers is ignored; each draw starts its time from 0.
+        if (isBegin)
+        {
+            return;
+        }
         Debug.LogError(TAG + "这里需要调用支付");
         isBegin = true;
+        nowTime = 0;
 
         //开始闪烁
         StartCoroutine(ShowItem());

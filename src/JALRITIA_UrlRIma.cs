@@ -56,11 +56,14 @@ public class JALRITIA_UrlRIma : MonoBehaviour
         Debug.Log("传入的URL：" + url);
         WWW www = new WWW(url);
         yield return www;
-        // On a download error the previous texture stays on screen.
+        // On a download error the previous texture stays on screen; else it is destroyed and
+        // replaced. The download is disposed either way.
         if (string.IsNullOrEmpty(www.error))
         {
             Texture2D tex = www.texture;
+            Destroy(rawImage.texture);
             rawImage.texture = tex;
         }
+        www.Dispose();
     }
 }

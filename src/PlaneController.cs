@@ -21,8 +21,8 @@ public class PlaneController : MonoBehaviour
         // Pitches from the vertical axis and rolls against the horizontal axis. The step is per
         // frame, not scaled by deltaTime.
         transform.Rotate(CF2Input.GetAxis("Vertical"), 0, -CF2Input.GetAxis("Horizontal"));
-        // Force points along localPosition, scaled by the slider value. A slider at 0 gives no
-        // force.
-        rb.AddForce(transform.localPosition * slider.value);
+        // Force points along the plane's heading, scaled by speed and the slider value. A slider at
+        // 0 gives no force.
+        rb.AddForce(transform.forward * speed * slider.value);
     }
 }

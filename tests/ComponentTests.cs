@@ -53,7 +53,12 @@ public class ComponentTests
         Assert.True(Shown("Levels"));
         Assert.False(Shown("Load"));
         ui.menu();
+        Wait(0.1f);
         Assert.True(Shown("Start"));
+        Assert.False(Shown("Levels"));
+        ui.Loading();
+        Wait(0.1f);
+        Assert.True(Shown("Load"));
         Assert.False(Shown("Levels"));
     }
 
@@ -348,6 +353,7 @@ public class ComponentTests
     {
         Fresh();
         var ui = Add<JALRITIA_LoginDayUI>("SignIn");
+        ui.IsTest = true;
         ui.TestDay = DateTime.Today.AddDays(-daysAgo).ToString();
         ui.TestSignNum = signed;
         ui.SignBtn = Add<Button>("Sign", ui.gameObject);

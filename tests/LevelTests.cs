@@ -197,6 +197,10 @@ public class LevelTests
         Vector3 before = plane.position;
         Do("axis Horizontal 0", "drag Throttle 1", "wait 1");
         Assert.True(Vector3.Distance(before, plane.position) > 1);
-        Assert.True(plane.GetComponent<Rigidbody>().velocity.magnitude > 0);
+        // The push follows the heading, wherever the plane is.
+        Vector3 velocity = plane.GetComponent<Rigidbody>().velocity;
+        Assert.True(velocity.z > 0);
+        Assert.Equal(0, velocity.x, 3);
+        Assert.Equal(0, velocity.y, 3);
     }
 }

@@ -119,12 +119,17 @@ public class MenuTests
         Do("click Draw", "wait 0.5");
         var sprites = Find("Lottery").GetComponent<JALRITIA_Lottery>().ItemSprite;
         Assert.Contains(Find("Item").GetComponent<Image>().sprite, sprites);
+        Assert.DoesNotContain("ShowItem Begin", Log(() => Do("click Draw")));
         Do("click LotteryBack", "wait 0.1");
         Assert.True(Shown("Lottery"));
-        Do("wait 12");
+        Assert.False(Shown("Hint"));
+        Do("wait 1");
         Assert.True(Shown("Hint"));
         Assert.Matches("^You won item [0-2]$", Text("HintText"));
-        Do("click HintOk", "wait 0.1");
+        // A second draw flickers for its whole time again.
+        Do("click Draw", "wait 0.5", "click LotteryBack", "wait 0.1");
+        Assert.True(Shown("Lottery"));
+        Do("wait 1.5", "click HintOk", "wait 0.1");
         Assert.Null(Find("Lottery"));
     }
 
