@@ -15,7 +15,7 @@ public class JALRITIA_LoadGame : MonoBehaviour
     public string NeedLoadSceneName;
 
     private AsyncOperation async_operation;
-    private int curProgressVaule = 0;
+    private int curProgressValue = 0;
 
     private string TAG = "JALRITIA_LoadGame: ";
 
@@ -47,27 +47,27 @@ public class JALRITIA_LoadGame : MonoBehaviour
         {
             return;
         }
-        int toProgressVaule = 0;
+        int toProgressValue = 0;
         // While activation is held, progress stops at 0.9, so that value counts as 100.
         if (async_operation.progress < 0.9f)
         {
-            toProgressVaule = (int)(async_operation.progress * 100);
+            toProgressValue = (int)(async_operation.progress * 100);
         }
         else
         {
-            toProgressVaule = 100;
+            toProgressValue = 100;
         }
-        // curProgressVaule rises by one per frame, so activation waits at least 100 frames. The
-        // slider, expected to range 0 to 100, shows toProgressVaule directly.
-        if (curProgressVaule < toProgressVaule)
+        // curProgressValue rises by one per frame, so activation waits at least 100 frames. The
+        // slider, expected to range 0 to 100, shows toProgressValue directly.
+        if (curProgressValue < toProgressValue)
         {
-            curProgressVaule++;
+            curProgressValue++;
         }
         if (slider != null)
         {
-            slider.value = toProgressVaule;
+            slider.value = toProgressValue;
         }
-        if (curProgressVaule == 100 && MiliPay.Instance.isInit)
+        if (curProgressValue == 100 && MiliPay.Instance.isInit)
         {
             async_operation.allowSceneActivation = true;
         }

@@ -20,7 +20,7 @@ public class JALRITIA_LoginDayUI : MonoBehaviour
 
     private int signNum;
     private DateTime today;
-    private DateTime beforDay;
+    private DateTime beforeDay;
 
     [Header("测试开关")]
     [Tooltip("勾选之后会根据以下的两个参数设定签到的状态")]
@@ -68,15 +68,15 @@ public class JALRITIA_LoginDayUI : MonoBehaviour
 
         if (PlayerPrefs.HasKey(SignDataPrefs))
         {
-            // With no saved date, beforDay stays DateTime.MinValue, which never matches today, so
+            // With no saved date, beforeDay stays DateTime.MinValue, which never matches today, so
             // the panel shows.
-            beforDay = DateTime.Parse(PlayerPrefs.GetString(SignDataPrefs));
+            beforeDay = DateTime.Parse(PlayerPrefs.GetString(SignDataPrefs));
         }
 
-        Debug.Log(TAG +" today is "+ today.ToString()+" And beforDay is "+ beforDay.ToString());
+        Debug.Log(TAG +" today is "+ today.ToString()+" And beforeDay is "+ beforeDay.ToString());
 
         // Hides the panel when already signed today. The rest of Start still runs.
-        gameObject.SetActive(!IsOneDay(today,beforDay));
+        gameObject.SetActive(!IsOneDay(today,beforeDay));
 
         if (!PlayerPrefs.HasKey(SignNumPrefs))
         {
@@ -89,7 +89,7 @@ public class JALRITIA_LoginDayUI : MonoBehaviour
         SignIsMax();
 
         // Resets on a new week, or when all seven are taken and today is a new day.
-        if (NeedClean()|| (!IsOneDay(today,beforDay)&&  signNum == 7))
+        if (NeedClean()|| (!IsOneDay(today,beforeDay)&&  signNum == 7))
         {
             PlayerPrefs.DeleteKey(SignNumPrefs);
             PlayerPrefs.DeleteKey(SignDataPrefs);
@@ -112,10 +112,10 @@ public class JALRITIA_LoginDayUI : MonoBehaviour
     private void OnSignClick()
     {
         //如果上次领奖的日期和今天的日期不相等
-        if (!IsOneDay(beforDay, today))
+        if (!IsOneDay(beforeDay, today))
         {
             signNum++;
-            beforDay = today;
+            beforeDay = today;
 
             Debug.Log(TAG + " OnSignClick and SignDay " + signNum);
             // Written with ToString and read back with DateTime.Parse, both in the current
@@ -154,7 +154,7 @@ public class JALRITIA_LoginDayUI : MonoBehaviour
         }
 
         //今天已经签到过，那么将按钮关闭
-        if (IsOneDay(beforDay, today) && signNum > 0)
+        if (IsOneDay(beforeDay, today) && signNum > 0)
         {
             SignBtn.enabled = (false);
 
@@ -193,7 +193,7 @@ public class JALRITIA_LoginDayUI : MonoBehaviour
     private bool NeedClean()
     {
         DateTime now1 = GetMonday(today);
-        DateTime before1 = GetMonday(beforDay);
+        DateTime before1 = GetMonday(beforeDay);
 
         // Different Mondays mean today and the last sign date fall in different weeks.
         return !IsOneDay(now1, before1);

@@ -34,7 +34,7 @@ public class JALRITIA_NoticeUI : MonoBehaviour
 
     private NoticeState flag = NoticeState.NoticeInit;
 
-    private int iBeforNoticeText;
+    private int iBeforeNoticeText;
     private int iNoticeText;
 
     // 打印tag
@@ -82,8 +82,8 @@ public class JALRITIA_NoticeUI : MonoBehaviour
         switch (flag)
         {
             case NoticeState.NoticeInit:
-                iBeforNoticeText = UnityEngine.Random.Range(0, NoticeStr.Length);
-                NoticeText.text = NoticeStr[iBeforNoticeText];
+                iBeforeNoticeText = UnityEngine.Random.Range(0, NoticeStr.Length);
+                NoticeText.text = NoticeStr[iBeforeNoticeText];
                 // ClickBtnIma needs at least three sprites: 0 next page, 1 claim, 2 buy. NoticeStr
                 // must not be empty, or the random index throws.
                 ClickBtn.image.sprite = ClickBtnIma[0];
@@ -97,7 +97,7 @@ public class JALRITIA_NoticeUI : MonoBehaviour
                 {
                     //这个随机算法，保证了下一句与上一句不同
                     iNoticeText = UnityEngine.Random.Range(0, NoticeStr.Length);
-                } while (iNoticeText == iBeforNoticeText && NoticeStr.Length > 1);
+                } while (iNoticeText == iBeforeNoticeText && NoticeStr.Length > 1);
                 NoticeText.text = NoticeStr[iNoticeText];
                 ClickBtn.image.sprite = ClickBtnIma[0];
                 SetGift(false);
