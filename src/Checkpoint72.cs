@@ -33,7 +33,7 @@ public class Checkpoint72 : MonoBehaviour
                 Checkpoint2.SetActive(false);
                 finishingpoint.SetActive(true);
                 gameObject.GetComponent<bl_MiniMapItem>().DestroyItem(true);
-                StartCoroutine(Checkpoint1Display());
+                StartCoroutine(Checkpoint2Display());
             }
             else
             {
@@ -51,7 +51,7 @@ public class Checkpoint72 : MonoBehaviour
         yield return new WaitForSeconds(5f);
         Getmorepointtext.SetActive(false);
     }
-    IEnumerator Checkpoint1Display()
+    IEnumerator Checkpoint2Display()
     {
         checkpoint2Text.SetActive(true);
         yield return new WaitForSeconds(8);

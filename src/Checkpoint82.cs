@@ -36,7 +36,7 @@ public class Checkpoint82 : MonoBehaviour
                 Checkpoint2.SetActive(false);
                 finishingpoint.SetActive(true);
                 gameObject.GetComponent<bl_MiniMapItem>().DestroyItem(true);
-                StartCoroutine(Checkpoint1Display());
+                StartCoroutine(Checkpoint2Display());
             }
             else
             {
@@ -54,7 +54,7 @@ public class Checkpoint82 : MonoBehaviour
         yield return new WaitForSeconds(5f);
         Getmorepointtext.SetActive(false);
     }
-    IEnumerator Checkpoint1Display()
+    IEnumerator Checkpoint2Display()
     {
         checkpoint2Text.SetActive(true);
         yield return new WaitForSeconds(8);
