@@ -7,8 +7,7 @@ public class animateMoreGames : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 
-		var UItween1 = GetComponent<RectTransform>();
 		// Slides once to anchored X 192 over 2.5 seconds, with snapping off.
-		UItween1.DOAnchorPosX (192, 2.5f, false);
+		GetComponent<RectTransform>().DOAnchorPosX (192, 2.5f, false);
 	}
 }
