@@ -11,7 +11,7 @@ public class ChildInstantiate : MonoBehaviour
     void Start()
     {
         // The Inspector value is overwritten with the actual child count.
-        NoOfChilds = Parent.transform.childCount;
+        NoOfChilds = Parent.childCount;
         StartCoroutine(ActivateCitizens(NoOfChilds));
     }
 
@@ -21,7 +21,7 @@ public class ChildInstantiate : MonoBehaviour
         // children at 0.5 take 4.5 s.
         for (int i = 0; i < noOfBikes; i++)
         {
-            Parent.transform.GetChild(i).gameObject.SetActive(true);
+            Parent.GetChild(i).gameObject.SetActive(true);
             yield return new WaitForSeconds(InstantiateWait);
         }
     }

@@ -52,7 +52,7 @@ public class GameManager : MonoBehaviour
         // instance is set in Awake so that other scripts' Start or later calls can use it.
         instance = this;
         // Both callbacks are the empty temp method.
-        MiliPay.Instance.u3dToJava_msg("100", new Callback(temp), new Callback(temp));
+        MiliPay.Instance.u3dToJava_msg("100", temp, temp);
 
     }
 

@@ -156,12 +156,12 @@ public class JALRITIA_LoginDayUI : MonoBehaviour
         //今天已经签到过，那么将按钮关闭
         if (IsOneDay(beforeDay, today) && signNum > 0)
         {
-            SignBtn.enabled = (false);
+            SignBtn.enabled = false;
 
         }
         else
         {
-            SignBtn.enabled = (true);
+            SignBtn.enabled = true;
         }
     }
 

@@ -11,7 +11,7 @@ public class MakePassengerInvisible : MonoBehaviour
     {
         if (other.gameObject.CompareTag("Passenger"))
         {
-            Passengers.SetActive(false); ;
+            Passengers.SetActive(false);
            
         }
     }

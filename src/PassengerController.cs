@@ -10,7 +10,7 @@ public class PassengerController : MonoBehaviour
     {
         if (other.gameObject.CompareTag("Plane"))
         {
-          Passenger.SetActive(false);;
+          Passenger.SetActive(false);
            
         }
     }

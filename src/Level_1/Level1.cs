@@ -14,7 +14,7 @@ namespace Level_1
         public GameObject ThrottleDownInstruction;
         public GameObject JoystickUpInstruction;
         public int instCount;
-        public UnityEngine.UI.Scrollbar abc;
+        public Scrollbar abc;
         private void Awake()
         {
             instance = this;
