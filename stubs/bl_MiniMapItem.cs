@@ -4,5 +4,5 @@ using UnityEngine;
 public class bl_MiniMapItem : MonoBehaviour
 {
     // Takes the marker off the map: the component goes away at the end of the frame.
-    public void DestroyItem(bool inmediate) => Destroy(this);
+    public void DestroyItem(bool immediate) => Destroy(this);
 }
