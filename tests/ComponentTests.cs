@@ -5,7 +5,7 @@ using UnityEngine.UI;
 using Xunit;
 using static Game;
 
-// The jobs run through the components that they name, wired as a scene would wire them.
+// What the panels and controls offer, run through their components, wired as a scene would wire them.
 public class ComponentTests
 {
     [Fact]

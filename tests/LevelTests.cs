@@ -6,7 +6,7 @@ using UnityStandardAssets.Vehicles.Aeroplane;
 using Xunit;
 using static Game;
 
-// The GamePlay scene's jobs, through the example's scene and commands.
+// What the GamePlay scene offers, played through the example's scene and commands.
 public class LevelTests
 {
     static int Timer => int.Parse(GameManager.instance.timer.text);

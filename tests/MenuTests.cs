@@ -5,7 +5,7 @@ using UnityEngine.UI;
 using Xunit;
 using static Game;
 
-// The main menu scene's jobs, through the example's scene and commands.
+// What the main menu scene offers, played through the example's scene and commands.
 public class MenuTests
 {
     static Vector2 Pos(string name) => ((RectTransform)Find(name).transform).anchoredPosition;
